@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class CrateGoUp : Crate
+{
+    /// <summary>
+    /// Destroying this crate pushes the airship up by 1.5.
+    /// </summary>
+    public override void InitDestroying()
+    {
+        crBlock.cratesBlock[positionX, positionY] = 0;
+
+        crBlock.plane.GetComponent<PlaneMovement>().addGoingUp(1.5f);
+
+        //--- Instantiate End Animation
+        if (endAnimation != null)
+        {
+            Instantiate(endAnimation, transform.position - new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+        }
+
+        //--- Save Score
+        PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score", 0) + score);
+
+        Destroy(gameObject);
+    }
+}

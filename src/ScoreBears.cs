@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class ScoreBears : MonoBehaviour
+{
+    public GameEngine engine;
+
+    // Update is called once per frame
+    void Update()
+    {
+        int bearsCount = engine.crateBlock.bearsDestroyed;
+
+        // Shows bears destroyed times the bear score.
+        GetComponent<Text>().text = (bearsCount * engine.scoreBear) + "";
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class TextBearsCount : MonoBehaviour
+{
+    public GameEngine engine;
+
+    // Update is called once per frame
+    void Update()
+    {
+        int bearsCount = engine.crateBlock.bearsDestroyed;
+
+        // Shows the count of bears destroyed, not bears saved.
+        GetComponent<Text>().text = bearsCount + "x bears";
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class TextDevilsCount : MonoBehaviour
+{
+    public GameEngine engine;
+
+    // Update is called once per frame
+    void Update()
+    {
+        int devilsCount = engine.crateBlock.devilsDestroyed;
+
+        // Shows the count of devils destroyed.
+        GetComponent<Text>().text = devilsCount + "x devils";
+    }
+}
