@@ -155,6 +155,7 @@ public class CrateBlock : MonoBehaviour
 
                     crChild.positionX = x;
                     crChild.positionY = y;
+                    crChild.crBlock = this;
 
                     // z = 1 keeps crates behind ammunition, which is spawned at z = 0.
                     child.transform.localPosition = new Vector3(x, y, 1);
