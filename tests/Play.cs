@@ -34,7 +34,7 @@ static class Play {
 	/// <summary>Loads a level straight away, as Application.LoadLevel does, and starts it.</summary>
 	public static void Level(string level){
 		Application.LoadLevel(level);
-		Do("wait 0.04");
+		Do("wait 0.06");
 	}
 
 	/// <summary>Opens map id on the game level and waits out the countdown and the fade.</summary>
