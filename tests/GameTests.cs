@@ -99,7 +99,7 @@ public class GameTests {
 		Play.Do("click ButtonScrew");
 		Assert.True(Play.Active("BombScrew"));
 		Assert.False(Play.Get<Button>("ButtonScrew").interactable);
-		Assert.Contains("ButtonScrew is not interactable", Play.Output("click ButtonScrew"));
+		Assert.Contains("ButtonScrew is not interactable", Play.Output(() => Play.Do("click ButtonScrew")));
 		Assert.Equal(1, Count("BombScrew"));
 
 		Play.Do("wait 1.5");

@@ -53,7 +53,7 @@ public class MapSelectionTests {
 		Assert.Equal("imgNoScore2", Play.Get<Image>("Map5").sprite.name);
 		Assert.True(Play.Get<Button>("Map5").interactable);
 		Assert.False(Play.Get<Button>("Map6").interactable);
-		Assert.Contains("Map6 is not interactable", Play.Output("click Map6"));
+		Assert.Contains("Map6 is not interactable", Play.Output(() => Play.Do("click Map6")));
 		Assert.True(Play.Active("SelectMap"));
 	}
 

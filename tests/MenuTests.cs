@@ -69,7 +69,7 @@ public class MenuTests {
 	public void WebButtonsOpenTheirAddresses(){
 		Play.Begin();
 		Play.Do("click ButtonCredits");
-		string output = Play.Output("click ButtonWebPage", "click ButtonMarket", "click ButtonFullGame");
+		string output = Play.Output(() => Play.Do("click ButtonWebPage", "click ButtonMarket", "click ButtonFullGame"));
 		Assert.Contains("Open URL http://www.ralrobex.example/", output);
 		Assert.Contains("Open URL https://play.google.com/store/search?q=ralrobex&c=apps", output);
 		Assert.Contains("store/apps/details?id=", output);

@@ -13,8 +13,11 @@ using Xunit;
 static class Play {
 
 	public static void Begin(RuntimePlatform platform = RuntimePlatform.LinuxPlayer){
-		if(GlobalValues.sManager != null){
-			UnityEngine.Object.DestroyImmediate(GlobalValues.sManager.gameObject);
+		// Every active root goes, the kept SoundManager too; the inactive prefab root stays.
+		foreach(GameObject g in UnityEngine.Object.FindObjectsOfType<GameObject>()){
+			if(g.transform.parent == null){
+				UnityEngine.Object.DestroyImmediate(g);
+			}
 		}
 		GlobalValues.sManager = null;
 		GlobalValues.musicEnabled = 1;
@@ -61,13 +64,13 @@ static class Play {
 		return Get<Text>(name).text;
 	}
 
-	/// <summary>What the commands print.</summary>
-	public static string Output(params string[] commands){
+	/// <summary>What run prints.</summary>
+	public static string Output(Action run){
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		try{
-			Do(commands);
+			run();
 		}finally{
 			Console.SetOut(console);
 		}
