@@ -42,8 +42,8 @@ public static class Host {
 				Click(words[1]);
 				PlayerLoop.RunFrame(Step);
 				break;
-			case "key":
-				Input.Press(Enum.Parse<KeyCode>(words[1], true));
+			case "key" when words.Length > 1 && Enum.TryParse(words[1], true, out KeyCode key):
+				Input.Press(key);
 				PlayerLoop.RunFrame(Step);
 				break;
 			case "show":
