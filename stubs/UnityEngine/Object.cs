@@ -26,46 +26,28 @@ namespace UnityEngine
 		/// <summary>Copies a GameObject's whole hierarchy; references inside it point at the copy.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
-			var copy = source.CopyTree(map);
-			foreach (var pair in map)
-				if (pair.Value is Component c)
-					Remap(c, map);
+			var copy = ((GameObject)original).CopyTree(map);
+			foreach (var c in map.Values.OfType<Component>())
+				for (var t = c.GetType(); t != typeof(object); t = t.BaseType)
+					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (f.GetValue(c) is Object o && map.TryGetValue(o, out var mapped))
+							f.SetValue(c, mapped);
 			copy.transform.parentTransform = null;
 			copy.transform.localPosition = position;
-			return original is GameObject ? copy : map[original];
-		}
-
-		static void Remap(Component c, Dictionary<Object, Object> map)
-		{
-			for (var t = c.GetType(); t != typeof(object); t = t.BaseType)
-				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					var value = f.GetValue(c);
-					if (value is Object o && map.TryGetValue(o, out var mapped))
-						f.SetValue(c, mapped);
-					else if (value is Object[] array && array.Any(e => e is not null && map.ContainsKey(e)))
-					{
-						var a = (Object[])array.Clone();
-						for (int i = 0; i < a.Length; i++)
-							if (a[i] is not null && map.TryGetValue(a[i], out var m))
-								a[i] = m;
-						f.SetValue(c, a);
-					}
-				}
+			return copy;
 		}
 
 		public static void Destroy(Object obj) { PlayerLoop.destroyQueue.Add(obj); }
 		public static void Destroy(Object obj, float seconds) { PlayerLoop.delayed.Add((PlayerLoop.now + seconds, () => Destroy(obj))); }
 		public static void DestroyImmediate(Object obj) { PlayerLoop.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) { ((obj as GameObject) ?? ((Component)obj).gameObject).keptOnLoad = true; }
+		public static void DontDestroyOnLoad(Object obj) { ((GameObject)obj).keptOnLoad = true; }
 
 		/// <summary>Every live object of type T that is active in the hierarchy, in creation order.</summary>
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			return GameObject.scene.Where(g => g.activeInHierarchy)
-				.SelectMany(g => g.components.Cast<Object>().Prepend(g)).OfType<T>().Distinct().ToArray();
+				.SelectMany(g => g.components.Cast<Object>().Prepend(g)).OfType<T>().ToArray();
 		}
 	}
 
@@ -148,13 +130,6 @@ namespace UnityEngine
 	public class Behaviour : Component
 	{
 		internal bool awoken, started, enabledCalled;
-
-		internal override Component CopyForInstantiate(Dictionary<Object, Object> map)
-		{
-			var copy = (Behaviour)base.CopyForInstantiate(map);
-			copy.awoken = copy.started = copy.enabledCalled = false;
-			return copy;
-		}
 	}
 
 	public class MonoBehaviour : Behaviour
