@@ -130,7 +130,12 @@ public class CrateBlock : MonoBehaviour
         //---
         Transform tr = gameObject.transform;
 
-        foreach (Transform child in tr)
+        // Removal in the editor is immediate, so the children are listed before any goes.
+        Transform[] children = new Transform[tr.childCount];
+        for (int c = 0; c < children.Length; c++)
+            children[c] = tr.GetChild(c);
+
+        foreach (Transform child in children)
         {
             Crate crChild = child.GetComponent<Crate>();
 
@@ -349,7 +354,8 @@ public class CrateBlock : MonoBehaviour
         {
             for (int j = sizeY - 1; j >= 0; j--)
             {
-                if (cratesBlock[i, j] == 13)            //Crane
+                // A crane grows only into an empty cell, so no crate above it is overwritten.
+                if (cratesBlock[i, j] == 13 && GetCrateIdAtPosition(i, j + 1) == -1)            //Crane
                 {
                     // The old crane's object is destroyed before its cell is overwritten with
                     // wood.

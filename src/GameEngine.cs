@@ -374,12 +374,14 @@ public class GameEngine : MonoBehaviour {
 			Application.LoadLevel("IntroOutroTutorial");
 			return;
 		}
-		// Maps 11, 21, 31 and 41 start a new group of ten, so the map selection scene loads first.
+		// Maps 11, 21, 31 and 41 start a new group of ten, so the map selection scene loads instead
+		// of a level.
 		if(PlayerPrefs.GetInt("SelectedMapId", 1) % 10 == 1){ // start new menu
 			if(GlobalValues.sManager != null){
 				GlobalValues.sManager.PlayMusicMenu();
 			}
 			ReturnToMainMenu();
+			return;
 		}
 
 		if(adsEnabled && Application.platform == RuntimePlatform.Android){
@@ -402,6 +404,7 @@ public class GameEngine : MonoBehaviour {
 				GlobalValues.sManager.PlayMusicMenu();
 			}
 			ReturnToMainMenu();
+			return;
 		}
 		StartCurrentGame();
 	}

@@ -21,7 +21,8 @@ public class GameKeyboard : MonoBehaviour {
 						engine.StartPauseMenu();
 					}
 				}else{
-					if(engine.gameFadingBackground.fadingInProgress == false){
+					// Only the pause menu is closed; the intro countdown also keeps the game paused.
+					if(engine.gameFadingBackground.fadingInProgress == false && engine.guiPause.gameObject.activeSelf){
 						engine.HidePauseMenu();
 					}
 				}

@@ -56,6 +56,11 @@ public class GoogleMobileAdsScript : MonoBehaviour
 	{
 		string adUnitId = "YOUR_AD_UNIT_ID";
 
+		// The closed ad is released before its replacement is made.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
+
 		// Create an interstitial.
 		interstitial = new InterstitialAd(adUnitId);
 

@@ -51,9 +51,9 @@ public class MenuSelectPlayMap : MonoBehaviour
 	}
 
 	/// <summary>
-	/// OnGUI can run several times per frame, so the blink may run faster than blinkingTime.
+	/// Runs once per frame, so the image switches every blinkingTime.
 	/// </summary>
-	void OnGUI ()
+	void Update ()
 	{
 		if (blinking) {
 			blinkingPhase += Time.deltaTime;

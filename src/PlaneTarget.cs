@@ -14,7 +14,8 @@ public class PlaneTarget : MonoBehaviour {
 		int inelastic = (int)(plane.transform.position.x / 1.5f);
 		// The int cast truncates toward zero, so negative x moves one cell left to act like floor.
 		if(plane.transform.position.x < 0){
-			transform.position = new Vector3((inelastic - 1) * 1.5f, -7.35f, 0);
+			inelastic--;
+			transform.position = new Vector3(inelastic * 1.5f, -7.35f, 0);
 		}else{
 			transform.position = new Vector3( inelastic * 1.5f, -7.35f, 0);
 		}

@@ -131,11 +131,15 @@ public class EndTests {
 
 	[Fact]
 	public void NextOpensANewCityThroughTheMapSelectionAndPastFiftyTheOutro(){
-		Play.Map(10);
-		KillDevils();
-		Play.Do("wait 1.1", "click ButtonNext", "wait 0.02");
-		Assert.Equal(11, PlayerPrefs.GetInt("SelectedMapId"));
-		Assert.True(Play.Active("City2"));
+		// No game, and on Android no ad, starts on top of the map selection.
+		foreach(RuntimePlatform platform in new[]{ RuntimePlatform.LinuxPlayer, RuntimePlatform.Android }){
+			Play.Map(10, platform);
+			KillDevils();
+			Play.Do("wait 1.1", "click ButtonNext", "wait 0.02");
+			Assert.Equal(11, PlayerPrefs.GetInt("SelectedMapId"));
+			Assert.True(Play.Active("City2"));
+			Assert.Equal("musicMenu", GlobalValues.sManager.musicSource.clip.name);
+		}
 
 		Play.Map(50);
 		KillDevils();

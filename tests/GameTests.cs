@@ -93,6 +93,17 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void CraneGrowsOnlyIntoAnEmptyCell(){
+		Play.Map(1);
+		Play.Block.AddCrateAtPosition(6, 3, 4);
+		Crate bear = Play.Block.cratesArray[6, 3];
+		Plane.position = new Vector3(11.99f, 5.5f, 0);
+		Play.Do("wait 0.02");
+		Assert.Same(bear, Play.Block.cratesArray[6, 3]);
+		Assert.Equal(13, Play.Block.cratesBlock[6, 2]);
+	}
+
+	[Fact]
 	public void ScrewFallsOnTheColumnUnderTheAirshipAndHitsOneCrate(){
 		Play.Map(1);
 		PlaneOver(2);

@@ -97,7 +97,7 @@ namespace UnityEngine
 						b.started = true;
 						Send(b, "Start");
 					}
-			foreach (var message in new[] { "Update", "LateUpdate", "OnGUI" })
+			foreach (var message in new[] { "Update", "LateUpdate" })
 				foreach (var g in frame)
 					foreach (var b in g.components.OfType<Behaviour>().ToList())
 						if (Live(b) && b.started)
