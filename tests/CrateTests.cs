@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 17: the crates of the placeholder block (see GameTests) hit where they stand.</summary>
+/// <summary>The crates of the placeholder block (see GameTests) hit where they stand.</summary>
 public class CrateTests {
 
 	static string[] Live(string type){

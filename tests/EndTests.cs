@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18 to 21 and 23: the end of a game, pause, what follows, ads and the fade behaviours.</summary>
+/// <summary>The end of a game, pause, what follows, ads and the fade behaviours.</summary>
 public class EndTests {
 
 	static void KillDevils(){

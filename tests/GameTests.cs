@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 13 to 21 and 23 on the placeholder block (row 3 on top):
+/// The game on the placeholder block (row 3 on top):
 /// <code>
 /// row 3  ..D........D..
 /// row 2  .UWT..K..NWF..

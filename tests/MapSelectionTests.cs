@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 6 and 9 to 12: the way into the campaign, the map buttons, the cities and the slides.</summary>
+/// <summary>The way into the campaign, the map buttons, the cities and the slides.</summary>
 public class MapSelectionTests {
 
 	static string Slide(){

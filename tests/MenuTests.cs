@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 8 and 22: the main menu, its settings, background and music, survival, FPS.</summary>
+/// <summary>The main menu, its settings, background and music, survival, FPS.</summary>
 public class MenuTests {
 
 	[Fact]
