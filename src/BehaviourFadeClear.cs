@@ -11,10 +11,10 @@ public class BehaviourFadeClear : StateMachineBehaviour
         // Resolved on first entry and kept for later entries of this state.
         if (engine == null)
         {
-            GameObject mace = GameObject.Find("GameEngine");
-            if (mace != null)
+            GameObject engineObject = GameObject.Find("GameEngine");
+            if (engineObject != null)
             {
-                engine = mace.GetComponent<GameEngine>();
+                engine = engineObject.GetComponent<GameEngine>();
             }
         }
     }

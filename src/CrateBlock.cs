@@ -229,7 +229,7 @@ public class CrateBlock : MonoBehaviour
         if ((x >= 0) && (x < sizeX) && (y >= 0) && (y < sizeY))
         {
             GameObject crateNew = null;
-            Crate crateCrate = null;
+            Crate crate = null;
 
             bool cratePlaced = false;
 
@@ -300,22 +300,22 @@ public class CrateBlock : MonoBehaviour
             // Define aditional properties
             if (cratePlaced)
             {
-                crateCrate = crateNew.GetComponent<Crate>();
+                crate = crateNew.GetComponent<Crate>();
 
                 // Prefabs without a Crate component are instantiated but never registered or
                 // parented.
-                if ((crateCrate != null) && (crateNew != null))
+                if ((crate != null) && (crateNew != null))
                 {                
-                    crateCrate.positionX = x;
-                    crateCrate.positionY = y;
+                    crate.positionX = x;
+                    crate.positionY = y;
 
-                    crateCrate.crBlock = this;          //self reference - for future use
+                    crate.crBlock = this;          //self reference - for future use
                     
-                    cratesBlock[x, y] = crateCrate.type;
-                    cratesArray[x, y] = crateCrate;
+                    cratesBlock[x, y] = crate.type;
+                    cratesArray[x, y] = crate;
 
                     crateNew.transform.parent = gameObject.transform;
-                    crateNew.transform.localPosition = new Vector3(crateCrate.positionX, crateCrate.positionY, 1);
+                    crateNew.transform.localPosition = new Vector3(crate.positionX, crate.positionY, 1);
                     crateNew.transform.localScale = new Vector3(1, 1, 1);
                 }
             }

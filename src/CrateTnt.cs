@@ -24,14 +24,14 @@ public class CrateTnt : Crate
         }
 
         // Seven offsets, not eight: the cell directly above, (0, 1), is left out.
-        int[,] pos8tiles = new int[,] {
+        int[,] neighbourOffsets = new int[,] {
             { -1, 1 }, { 1, 1 }, { -1, 0 }, { 1, 0 }, { -1, -1 }, { 0, -1 }, { 1, -1 }
         };
 
-        for (int i = 0; i < pos8tiles.GetLength(0); i++)
+        for (int i = 0; i < neighbourOffsets.GetLength(0); i++)
         {
-            int crX = positionX + pos8tiles[i, 0];
-            int crY = positionY + pos8tiles[i, 1];
+            int crX = positionX + neighbourOffsets[i, 0];
+            int crY = positionY + neighbourOffsets[i, 1];
 
             if ((crX >= 0) && (crX < crBlock.sizeX) && (crY >= 0) && (crY < crBlock.sizeY))
             {
@@ -48,15 +48,15 @@ public class CrateTnt : Crate
                     {
                         // Offset times 1.5 gives world distance. For example, (1, -1) places the
                         // blast 1.5 right and 1.5 below this crate.
-                        explosion = Instantiate(explosionHarmless, transform.position - new Vector3(-pos8tiles[i, 0], -pos8tiles[i, 1], 0) * 1.5f, Quaternion.Euler(0, 0, 0)) as GameObject;
+                        explosion = Instantiate(explosionHarmless, transform.position - new Vector3(-neighbourOffsets[i, 0], -neighbourOffsets[i, 1], 0) * 1.5f, Quaternion.Euler(0, 0, 0)) as GameObject;
                     }
                     else if (Random.Range(0,2) == 0)        //random explosion
                     {
-                        explosion = Instantiate(explosion1, transform.position - new Vector3(-pos8tiles[i, 0], -pos8tiles[i, 1], 0) * 1.5f, Quaternion.Euler(0, 0, 0)) as GameObject;
+                        explosion = Instantiate(explosion1, transform.position - new Vector3(-neighbourOffsets[i, 0], -neighbourOffsets[i, 1], 0) * 1.5f, Quaternion.Euler(0, 0, 0)) as GameObject;
                     }
                     else
                     {
-                        explosion = Instantiate(explosion2, transform.position - new Vector3(-pos8tiles[i, 0], -pos8tiles[i, 1], 0) * 1.5f, Quaternion.Euler(0, 0, 0)) as GameObject;
+                        explosion = Instantiate(explosion2, transform.position - new Vector3(-neighbourOffsets[i, 0], -neighbourOffsets[i, 1], 0) * 1.5f, Quaternion.Euler(0, 0, 0)) as GameObject;
                     }
 
                     if (explosion != null)

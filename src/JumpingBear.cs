@@ -22,7 +22,7 @@ public class JumpingBear : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        float rndr = Random.value;
+        float randomOffset = Random.value;
 
         startPosY = this.transform.position.y;
 
@@ -31,7 +31,7 @@ public class JumpingBear : MonoBehaviour
         for (int i = 0; i < times.Length; i++)
         {
             // Negative start times hold a bear still until its phase reaches 0.
-            times[i] = -i * jumpingDelay - rndr;
+            times[i] = -i * jumpingDelay - randomOffset;
         }
     }
 

@@ -50,37 +50,37 @@ public class PlaneMovement : MonoBehaviour {
 			}
 
 			if(goUp != 0){
-				float pom = 1f * Time.deltaTime;
+				float step = 1f * Time.deltaTime;
 				// Climbing uses up goUp at 1 unit per second; on the last step the y value is
 				// rounded to one decimal so rows line up.
-				if((goUp - pom) <= 0f){
-					pom = goUp;
+				if((goUp - step) <= 0f){
+					step = goUp;
 					goUp = 0f;
 				}else{
-					goUp -= pom;
+					goUp -= step;
 				}
 				if(transform.position.y < 7){
 					if(goUp == 0){
-						transform.position = new Vector3(transform.position.x , Mathf.Round((transform.position.y + pom)*10f)/10, 0);
+						transform.position = new Vector3(transform.position.x , Mathf.Round((transform.position.y + step)*10f)/10, 0);
 					}else{
-						transform.position = new Vector3(transform.position.x , transform.position.y + pom, 0);
+						transform.position = new Vector3(transform.position.x , transform.position.y + step, 0);
 					}
 				}
 			}
 			if(goDown != 0){
-				float pom = 1f * Time.deltaTime;
+				float step = 1f * Time.deltaTime;
 				// goDown holds a negative amount and counts toward zero the same way.
-				if((goDown + pom) >= 0f){
-					pom = -goDown;
+				if((goDown + step) >= 0f){
+					step = -goDown;
 					goDown = 0f;
 				}else{
-					goDown += pom;
+					goDown += step;
 				}
 				if(transform.position.y > -6){
 					if(goDown == 0){
-						transform.position = new Vector3(transform.position.x , Mathf.Round((transform.position.y - pom)*10f)/10, 0);
+						transform.position = new Vector3(transform.position.x , Mathf.Round((transform.position.y - step)*10f)/10, 0);
 					}else{
-						transform.position = new Vector3(transform.position.x , transform.position.y - pom, 0);
+						transform.position = new Vector3(transform.position.x , transform.position.y - step, 0);
 					}
 				}
 			}

@@ -11,15 +11,15 @@ public class PlaneTarget : MonoBehaviour {
 
 	void Update () {
 		transform.position = plane.transform.position;
-		int inelastic = (int)(plane.transform.position.x / 1.5f);
+		int column = (int)(plane.transform.position.x / 1.5f);
 		// The int cast truncates toward zero, so negative x moves one cell left to act like floor.
 		if(plane.transform.position.x < 0){
-			inelastic--;
-			transform.position = new Vector3(inelastic * 1.5f, -7.35f, 0);
+			column--;
+			transform.position = new Vector3(column * 1.5f, -7.35f, 0);
 		}else{
-			transform.position = new Vector3( inelastic * 1.5f, -7.35f, 0);
+			transform.position = new Vector3( column * 1.5f, -7.35f, 0);
 		}
-		if((inelastic < -5) || (inelastic > 7)){
+		if((column < -5) || (column > 7)){
 			sprite.SetActive(false);
 		}else{
 			sprite.SetActive(true);

@@ -9,9 +9,9 @@ public class ScoreBears : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int bearsCount = engine.crateBlock.bearsDestroyed;
+        int bearsDestroyed = engine.crateBlock.bearsDestroyed;
 
         // Shows bears destroyed times the bear score.
-        GetComponent<Text>().text = (bearsCount * engine.scoreBear) + "";
+        GetComponent<Text>().text = (bearsDestroyed * engine.scoreBear) + "";
     }
 }

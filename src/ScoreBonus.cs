@@ -11,8 +11,8 @@ public class ScoreBonus : MonoBehaviour
         int score = PlayerPrefs.GetInt("score", 0);
 
         // The bonus is the total minus the devil and bear parts, leaving points from other crates.
-        int scoreTotal = score - engine.crateBlock.devilsDestroyed * engine.scoreDevil - engine.crateBlock.bearsDestroyed * engine.scoreBear;
+        int scoreBonus = score - engine.crateBlock.devilsDestroyed * engine.scoreDevil - engine.crateBlock.bearsDestroyed * engine.scoreBear;
 
-        gameObject.GetComponent<Text>().text = scoreTotal + " points";
+        gameObject.GetComponent<Text>().text = scoreBonus + " points";
     }
 }

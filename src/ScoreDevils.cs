@@ -9,9 +9,9 @@ public class ScoreDevils : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int devilsCount = engine.crateBlock.devilsDestroyed;
+        int devilsDestroyed = engine.crateBlock.devilsDestroyed;
 
         // Shows devils destroyed times the devil score.
-        GetComponent<Text>().text = (devilsCount * engine.scoreDevil) + "";
+        GetComponent<Text>().text = (devilsDestroyed * engine.scoreDevil) + "";
     }
 }

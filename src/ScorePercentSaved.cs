@@ -11,8 +11,8 @@ public class ScorePercentSaved : MonoBehaviour
     {
         // With 0 bears the division is float, so no exception is thrown, but the cast result is
         // undefined.
-        int procentSaved = 100 - (int)((float)engine.crateBlock.bearsDestroyed / (float)engine.crateBlock.bearsCount * 100.0f);
+        int percentSaved = 100 - (int)((float)engine.crateBlock.bearsDestroyed / (float)engine.crateBlock.bearsCount * 100.0f);
 
-        GetComponent<Text>().text = procentSaved + "% saved";
+        GetComponent<Text>().text = percentSaved + "% saved";
     }
 }

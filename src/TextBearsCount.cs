@@ -9,9 +9,9 @@ public class TextBearsCount : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int bearsCount = engine.crateBlock.bearsDestroyed;
+        int bearsDestroyed = engine.crateBlock.bearsDestroyed;
 
         // Shows the count of bears destroyed, not bears saved.
-        GetComponent<Text>().text = bearsCount + "x bears";
+        GetComponent<Text>().text = bearsDestroyed + "x bears";
     }
 }

@@ -9,9 +9,9 @@ public class TextDevilsCount : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        int devilsCount = engine.crateBlock.devilsDestroyed;
+        int devilsDestroyed = engine.crateBlock.devilsDestroyed;
 
         // Shows the count of devils destroyed.
-        GetComponent<Text>().text = devilsCount + "x devils";
+        GetComponent<Text>().text = devilsDestroyed + "x devils";
     }
 }
