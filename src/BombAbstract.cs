@@ -102,7 +102,7 @@ public class BombAbstract : MonoBehaviour {
 		if (crateType == 3)
 		{
 			// harmless explosion
-			objExplosion = Instantiate(explosionHarmless, transform.position - new Vector3((float)(-explPosX), (float)(-explPosY + 0.5f), 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+			objExplosion = Instantiate(explosionHarmless, transform.position - new Vector3(-explPosX, -explPosY + 0.5f, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
 			
 		}
 		else
@@ -111,11 +111,11 @@ public class BombAbstract : MonoBehaviour {
 			// random explosion type one or two
 	        if  (Random.Range(0,2) == 0) {
 				
-				objExplosion = Instantiate(explosion1, transform.position - new Vector3((float)(-explPosX), (float)(-explPosY + 1), 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+				objExplosion = Instantiate(explosion1, transform.position - new Vector3(-explPosX, -explPosY + 1, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
 				
 			} else {
 				
-				objExplosion = Instantiate(explosion2, transform.position - new Vector3((float)(-explPosX), (float)(-explPosY + 1), 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+				objExplosion = Instantiate(explosion2, transform.position - new Vector3(-explPosX, -explPosY + 1, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
 				
 			}
 			

@@ -62,7 +62,7 @@ public class CrateBear : Crate
         crBlock.bearsDestroyed++;
         if (endAnimation != null)
         {
-            Instantiate(endAnimation, transform.position - new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+            Instantiate(endAnimation, transform.position, Quaternion.Euler(0, 0, 0));
         }
 
         PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score", 0) + score);

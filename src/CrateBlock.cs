@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
  
 /// <summary>
 /// Grid of crates for one level. Cell (x, y) maps to local position (x, y) under this transform;

@@ -14,7 +14,7 @@ public class CrateGoDown : Crate
         //--- Instantiate End Animation
         if (endAnimation != null)
         {
-            Instantiate(endAnimation, transform.position - new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+            Instantiate(endAnimation, transform.position, Quaternion.Euler(0, 0, 0));
         }
 
         //--- Save Score

@@ -25,7 +25,7 @@ public class FPS : MonoBehaviour {
         {
             // display two fractional digits (f2 format)
             float fps = accum/frames;
-            GetComponent<GUIText>().text = "" + fps.ToString("f2") + "/sec";
+            GetComponent<GUIText>().text = fps.ToString("f2") + "/sec";
             // Restarts the full interval and drops any overshoot past zero.
             timeleft = updateInterval;
             accum = 0.0F;

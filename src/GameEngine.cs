@@ -208,7 +208,7 @@ public class GameEngine : MonoBehaviour {
 					
 					// Rating from the share of bears destroyed: 0 of 4 gives 3, 2 of 4 (0.5) gives
 					// 2, 3 of 4 gives 1.
-					float p = (float)crateBlock.bearsDestroyed / (float)crateBlock.bearsCount;
+					float p = (float)crateBlock.bearsDestroyed / crateBlock.bearsCount;
 					
 					int paw = 1;
 					if(p == 0){

@@ -53,7 +53,7 @@ public class JumpingBear : MonoBehaviour
 
                 // Height is h * t * (1 - t), which is 0 at t = 0 and t = 1 and peaks at h / 4 when
                 // t = 0.5. For example, h = 10 gives a rise of 2.5.
-                float actY = startPosY - jumpingHeight * times[i] * times[i] + jumpingHeight * times[i]; ;
+                float actY = startPosY - jumpingHeight * times[i] * times[i] + jumpingHeight * times[i];
 
                 images[i].transform.position = new Vector3(pos.x, actY, pos.z);
             }

@@ -93,7 +93,7 @@ public class PlaneMovement : MonoBehaviour {
 	}
 
 	private void PlaneCrash(){
-		Instantiate(explosion, transform.position - new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0));
+		Instantiate(explosion, transform.position, Quaternion.Euler(0, 0, 0));
 		crateBlock.planeCrashed = true;
 		gameObject.SetActive(false);
 	}

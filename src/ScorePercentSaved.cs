@@ -11,7 +11,7 @@ public class ScorePercentSaved : MonoBehaviour
     {
         // With 0 bears the division is float, so no exception is thrown, but the cast result is
         // undefined.
-        int percentSaved = 100 - (int)((float)engine.crateBlock.bearsDestroyed / (float)engine.crateBlock.bearsCount * 100.0f);
+        int percentSaved = 100 - (int)((float)engine.crateBlock.bearsDestroyed / engine.crateBlock.bearsCount * 100.0f);
 
         GetComponent<Text>().text = percentSaved + "% saved";
     }
